@@ -16,6 +16,9 @@ public class BridgeScene : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		initialize();
+		// The final panel's buttons raise the scene to load.
+		foreach(Dialogbtn btn in GameObject.Find("FinalSceneObject").GetComponentsInChildren<Dialogbtn>())
+			btn.TouchDown_Click_Event_with_int_params += onEventHandler;
 		// Sorting order 20 draws both particle systems above the level sprites.
 		GameObject.Find("stars").particleSystem.renderer.sortingOrder = 20;
 		GameObject.Find("bloodParticles").particleSystem.renderer.sortingOrder = 20;

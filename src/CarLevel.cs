@@ -26,6 +26,9 @@ public class CarLevel : MonoBehaviour
 	void Start ()
 	{	
 		initialize();
+		// The final panel's buttons raise the scene to load.
+		foreach(Dialogbtn btn in GameObject.Find("FinalSceneObject").GetComponentsInChildren<Dialogbtn>())
+			btn.TouchDown_Click_Event_with_int_params += onEventHandler;
 		GameObject.Find("stars").particleSystem.renderer.sortingOrder = 20;
 		GameObject.Find("bloodParticles").particleSystem.renderer.sortingOrder = 20;		
 		if(PlayerPrefsX.GetBool("removeads",true))

@@ -23,6 +23,8 @@ public class CloudEffect : MonoBehaviour {
 
 	void reposition()
 	{
+		transform.position = new Vector3(initialx, initialy, transform.position.z);
+		moveLeft();
 	}
 	
 	// Update is called once per frame

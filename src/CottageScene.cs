@@ -35,6 +35,9 @@ public class CottageScene : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		initialize();
+		// The final panel's buttons raise the scene to load.
+		foreach(Dialogbtn btn in GameObject.Find("FinalSceneObject").GetComponentsInChildren<Dialogbtn>())
+			btn.TouchDown_Click_Event_with_int_params += onEventHandler;
 		// A sorting order of 20 draws these particles above the sprites; left at the default they
 		// could be hidden behind them.
 		GameObject.Find("hummerParticle").particleSystem.renderer.sortingOrder = 20;

@@ -26,6 +26,9 @@ public class LevelSelection : MonoBehaviour {
 		}
 		
 		StartCoroutine(setUpButtons());
+		// Each level button raises its scene index (nameOfParent) on release.
+		for(int i = 1; i <= 4; i++)
+			GameObject.Find("level" + i).GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += levelSelector;
 		if(PlayerPrefsX.GetBool("removeads", true))
 		{
 			AdsHandler.Instance.ShowAdmobInterstitial();

@@ -22,9 +22,15 @@ public class SnowMan : MonoBehaviour {
 	
 	void Start () {
 		initialize();
+		// The final panel's buttons raise the scene to load.
+		foreach(Dialogbtn btn in GameObject.Find("FinalSceneObject").GetComponentsInChildren<Dialogbtn>())
+			btn.TouchDown_Click_Event_with_int_params += onEventHandler;
 		GameObject.Find("stars").particleSystem.renderer.sortingOrder = 20;
 		
-		AdsHandler.Instance.ShowLeadboltAlert();
+		if(PlayerPrefsX.GetBool("removeads", true))
+		{
+			AdsHandler.Instance.ShowLeadboltAlert();
+		}
 	}
 	
 	void Update ()
@@ -169,8 +175,8 @@ public class SnowMan : MonoBehaviour {
 						// again if the patch is dropped there a second time.
 						if(!GameManager.Instance.isPatch1 || !GameManager.Instance.isPatch2 || !GameManager.Instance.isPatch3)
 						{
-							// Tag "2" blocks further patch drops, and nothing in this class sets
-							// it back to "1".
+							// Tag "2" blocks further patch drops until DialogBoxAppear sets it
+							// back to "1".
 							if(int.Parse(patchObj.tag) == 1)
 							{
 								GameManager.Instance.b_IsDialogClicked = true;
@@ -274,11 +280,13 @@ public class SnowMan : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// This only waits half a second and changes no state.
+	/// The hand-off to the patch dialog: after half a second the tool comes back, with patchObj
+	/// armed (tag "1") for the next spot.
 	/// </summary>
 	IEnumerator DialogBoxAppear()
 	{
 		yield return new WaitForSeconds(0.5f);
+		patchObj.tag = "1";
 	}
 	
 	IEnumerator postObject(GameObject obj, int i)										//used for throwing objects to basket on gameloop and after converting it to transparansy
