@@ -92,3 +92,11 @@ public abstract class HostTest : IDisposable
 
 	protected static int Count(string line) { return Host.log.FindAll(l => l == line).Count; }
 }
+
+/// <summary>Takes the messages that a tool or an effect sends.</summary>
+public class Receiver : MonoBehaviour
+{
+	public readonly System.Collections.Generic.List<tk2dSprite> got = new System.Collections.Generic.List<tk2dSprite>();
+
+	void done(tk2dSprite spr) { got.Add(spr); }
+}
