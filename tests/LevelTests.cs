@@ -123,8 +123,7 @@ public class LevelTests : HostTest
 		Assert.Equal(-5f, F("dummyBrush").transform.position.x);
 	}
 
-	[Fact]
-	public void SnowManPlaysToItsPanelWithEachPatchArmedAgain()
+	static GameObject SnowManScene()
 	{
 		string ice = "";
 		for (int i = 1; i <= 4; i++) ice += string.Format("iceSpace{0} a{0}:iceSpace{0} b{0}:iceSpace{0} c{0}:iceSpace{0} d{0}:iceSpace{0} iceInd{0} dummyIce{0} ", i);
@@ -144,6 +143,22 @@ public class LevelTests : HostTest
 		level.patch3 = F("patch3");
 		Tool(scene, "Spounge", "dust1 dust2 dust3 dust4 dust5 dust6", "postSpounge");
 		Host.Run(0.1f);
+		return scene;
+	}
+
+	[Fact]
+	public void SnowManAsksForNoAdOnceRemoveAdsIsBought()
+	{
+		Utils.removeads();
+		SnowManScene();
+		Assert.Equal(0, Count("AdsHandler.ShowLeadboltAlert"));
+	}
+
+	[Fact]
+	public void SnowManPlaysToItsPanelWithEachPatchArmedAgain()
+	{
+		GameObject scene = SnowManScene();
+		Assert.Equal(1, Count("AdsHandler.ShowLeadboltAlert"));
 		scene.SendMessage("onIce");
 		for (int i = 0; i < 4; i++)
 		{
