@@ -170,14 +170,12 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 		public static Vector3 zero { get { return new Vector3(); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -286,12 +284,6 @@ namespace UnityEngine
 	{
 		static readonly System.Random generator = new System.Random();
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
-	}
-
-	public static class Time
-	{
-		public static float time { get { return (float)Host.time; } }
-		public static float deltaTime { get { return Host.deltaTime; } }
 	}
 
 	public class WaitForSeconds
