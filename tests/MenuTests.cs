@@ -155,6 +155,11 @@ public class MenuTests : HostTest
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Null(F("lock2"));
 		Assert.NotNull(F("lock4"));
+		F("LevelSelection").SendMessage("levelSelector", 6);
+		Host.Run(0.1f);
+		Assert.Equal(7, Application.loadedLevel);
+		F("Store").SendMessage("backButton");
+		Host.Run(0.1f);
 		F("LevelSelection").SendMessage("levelSelector", 4);
 		Host.Frame();
 		Assert.Equal(4, Application.loadedLevel);
