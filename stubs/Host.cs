@@ -134,8 +134,7 @@ namespace UnityEngine
 
 		static void Notify(GameObject go, string message)
 		{
-			if (go && go.activeInHierarchy)
-				foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray()) Invoke(b, message, null);
+			if (go && go.activeInHierarchy) go.Broadcast(message, null);
 		}
 
 		/// <summary>Calls a script's method by name if it has one; an IEnumerator method is started as

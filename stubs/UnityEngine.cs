@@ -59,8 +59,7 @@ namespace UnityEngine
 		{
 			if (value == activeSelf) return;
 			activeSelf = value;
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
-				Host.Invoke(b, value ? "OnEnable" : "OnDisable", null);
+			Broadcast(value ? "OnEnable" : "OnDisable", null);
 		}
 
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
@@ -99,10 +98,16 @@ namespace UnityEngine
 		/// with no parameter ignores value, and an IEnumerator method starts as a coroutine.</summary>
 		public void SendMessage(string methodName, object value)
 		{
+			if (!Broadcast(methodName, value)) Host.Error("SendMessage " + methodName + " has no receiver on " + name);
+		}
+
+		/// <summary>Calls methodName on every script of the object that has it; true if one did.</summary>
+		internal bool Broadcast(string methodName, object value)
+		{
 			bool received = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
 				received |= Host.Invoke(b, methodName, value);
-			if (!received) Host.Error("SendMessage " + methodName + " has no receiver on " + name);
+			return received;
 		}
 
 		/// <summary>The first active object of that name.</summary>
