@@ -33,7 +33,7 @@ public class BridgeScene : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// On Android the Escape key is the back button, and it loads scene index 2.
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(2);
 		}

@@ -42,7 +42,7 @@ public class CarLevel : MonoBehaviour
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if (Input.GetKey(KeyCode.Escape))
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				Application.LoadLevel(2);
 	
@@ -303,11 +303,11 @@ public class CarLevel : MonoBehaviour
 		}
 		else
 		{
+			iTween.Stop(GameObject.Find("dummyPump"));
 			iTween.MoveTo(GameObject.Find("dummyPump"),iTween.Hash("x",-5.14f,"time",0.5));
 			Destroy (GameObject.Find("dummyPump").GetComponent<Drag>());
 			iTween.MoveTo(GameObject.Find("FinalSceneObject"),iTween.Hash("x",-0.95,"easeType",iTween.EaseType.linear,"time",0.5));
 			GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
-			iTween.Stop(GameObject.Find("dummyPump"));
 			// Same preference check as in Start decides whether an ad is shown after the level is
 			// won.
 			if(PlayerPrefsX.GetBool("removeads",true))

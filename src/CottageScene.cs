@@ -57,7 +57,7 @@ public class CottageScene : MonoBehaviour {
 
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Application.LoadLevel(2);
 			}

@@ -12,7 +12,7 @@ public class Drag : MonoBehaviour {
 	/// Static, so every Drag instance shares one return point; the last pressed object overwrites
 	/// it, and OnMouseUp snaps back to it.
 	/// </summary>
-	public static Vector2 setPosOnUP;
+	public static Vector3 setPosOnUP;
 	Vector3 screenPoint,offset;
 	public event Action ActionDownEvent;
 	public event Action ActionMoveEvent;

@@ -11,7 +11,7 @@ public class DragAlphaDEC : MonoBehaviour {
 	/// <summary>
 	/// Static and shared across instances, like Drag.setPosOnUP.
 	/// </summary>
-	public static Vector2 setPosOnUP;
+	public static Vector3 setPosOnUP;
 	public string actionName;
 	public tk2dSprite spr;
 	public bool toolAnimation;

@@ -11,7 +11,7 @@ public class DragAlphaDECMultiHalf : MonoBehaviour {
 	public tk2dSprite[] spr;
 	public string actionName;
 	public GameObject targetObject;
-	public static Vector2 setPosOnUP;
+	public static Vector3 setPosOnUP;
 	float[] alphaVar;
 	Vector3 screenPoint,offset;
 	

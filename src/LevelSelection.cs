@@ -41,7 +41,7 @@ public class LevelSelection : MonoBehaviour {
 
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Destroy(GameObject.Find("bgSound"));		
 				Application.LoadLevel(1);

@@ -44,9 +44,9 @@ public class MainMenu : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// GetKey is true on every frame the key is held, so the native alert can be requested
-			// several times per press.
-			if(Input.GetKey(KeyCode.Escape))
+			// GetKeyDown is true only on the frame the key goes down, so one press asks for one
+			// native alert.
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Debug.Log("hiiiii");				//when you press back button 
 				AdsHandler.Instance.loadAndroidNative(); 

@@ -16,7 +16,7 @@ public class SSTouchScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if( Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if( Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(GameManager.Instance.i_SceneNo);
 		}

@@ -37,7 +37,7 @@ public class SnowMan : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if (Input.GetKey(KeyCode.Escape))
+			if (Input.GetKeyDown(KeyCode.Escape))
 			{
 				Application.LoadLevel(2);
 			}
@@ -97,8 +97,8 @@ public class SnowMan : MonoBehaviour {
 							// until onIceAgain adds a new Drag.
 							Destroy(isApply.GetComponent<Drag>());	
 							Destroy(isApply.GetComponent<BoxCollider>());
-							// Drag.setPosOnUP must hold a value from the last drag, because the
-							// cast fails on null.
+							// Drag.setPosOnUP holds where this drag started, so the piece goes
+							// back there.
 							isApply.transform.position = (Vector3)Drag.setPosOnUP;			//set the drag rect position on normal after success
 							GameManager.Instance.isIceToApply = false;
 							StartCoroutine(onIceFix(GameObject.Find("dummyIce" + (i + 1))));

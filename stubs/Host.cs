@@ -46,6 +46,7 @@ namespace UnityEngine
 			log.Clear();
 			errors.Clear();
 			Input.keys.Clear();
+			Input.keysDown.Clear();
 			Input.held = Input.down = Input.up = false;
 			Screen.showCursor = true;
 			pressed = null;
@@ -81,6 +82,7 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			if (pendingLevel >= 0) Load();
 			Input.down = Input.up = false;
+			Input.keysDown.Clear();
 		}
 
 		public static void MouseDown(Vector3 screenPosition)
@@ -99,7 +101,7 @@ namespace UnityEngine
 
 		public static void Key(KeyCode key, bool held)
 		{
-			if (held) Input.keys.Add(key);
+			if (held && Input.keys.Add(key)) Input.keysDown.Add(key);
 			else Input.keys.Remove(key);
 		}
 

@@ -224,11 +224,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static bool held, down, up;
-		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 	}
 
 	public static class Screen
