@@ -101,8 +101,8 @@ namespace UnityEngine
 
 		public static void Key(KeyCode key, bool held)
 		{
-			if (held && Input.keys.Add(key)) Input.keysDown.Add(key);
-			else Input.keys.Remove(key);
+			if (!held) Input.keys.Remove(key);
+			else if (Input.keys.Add(key)) Input.keysDown.Add(key);
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours()
