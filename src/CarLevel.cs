@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Security.Cryptography;
 
 
 
@@ -438,7 +437,7 @@ public class CarLevel : MonoBehaviour
 	/// </summary>
 	void postSpounge(tk2dSprite spr)
 	{
-	(spr.transform.GetChild(0).transform).gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
+		spr.transform.GetChild(0).transform.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 		GameObject.Find("stars").transform.position = spr.transform.position;
 		GameObject.Find("stars").particleSystem.Play();
 		GameObject.Find("Sparkles").GetComponent<AudioSource>().Play();

@@ -99,7 +99,7 @@ public class SnowMan : MonoBehaviour {
 							Destroy(isApply.GetComponent<BoxCollider>());
 							// Drag.setPosOnUP holds where this drag started, so the piece goes
 							// back there.
-							isApply.transform.position = (Vector3)Drag.setPosOnUP;			//set the drag rect position on normal after success
+							isApply.transform.position = Drag.setPosOnUP;			//set the drag rect position on normal after success
 							GameManager.Instance.isIceToApply = false;
 							StartCoroutine(onIceFix(GameObject.Find("dummyIce" + (i + 1))));
 						}
