@@ -7,9 +7,6 @@ using System.Collections;
 /// </summary>
 public class LevelSelection : MonoBehaviour {
 
-	public LevelSelection(){
-	}
-
 	void Start() {
 		GameObject.Find("foam").particleSystem.renderer.sortingOrder = 2;
 		GameObject.Find("foam1").particleSystem.renderer.sortingOrder = 2;
