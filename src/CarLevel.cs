@@ -18,7 +18,7 @@ public class CarLevel : MonoBehaviour
 
 	public GameObject showelRect;
 	int snow1,snow2;
-	int hummerCOUNT;
+	int pumpCount;
 	int spoungeCounter;
 	
 	// Use this for initialization
@@ -230,7 +230,7 @@ public class CarLevel : MonoBehaviour
 					{
 						// A tyre can be pumped only while both the pump (tag "1") and that tyre
 						// (tag "1") are ready; setting both to "2" stops a repeat on the same
-						// tyre, and the second tyre waits until postHummerAnimation hands the pump
+						// tyre, and the second tyre waits until postPumpAnimation hands the pump
 						// back.
 						if(int.Parse(GameObject.Find("dummyPump").tag) == 1 && int.Parse(GameObject.Find("tire1").tag) == 1)
 						{
@@ -244,7 +244,7 @@ public class CarLevel : MonoBehaviour
 							GameObject.Find("dummyPump").transform.position = GameObject.Find("tirepos1").transform.position;
 							GameObject.Find("dummyPump").GetComponent<tk2dSpriteAnimator>().Play();
 							GameObject.Find("tire1").tag = "2";
-							StartCoroutine(postHummerAnimation(1));
+							StartCoroutine(postPumpAnimation(1));
 						}
 					}
 				}
@@ -268,7 +268,7 @@ public class CarLevel : MonoBehaviour
 							GameObject.Find("dummyPump").transform.position = GameObject.Find("tirepos2").transform.position;
 							GameObject.Find("dummyPump").GetComponent<tk2dSpriteAnimator>().Play();
 							GameObject.Find("tire2").tag = "2";
-							StartCoroutine(postHummerAnimation(2));
+							StartCoroutine(postPumpAnimation(2));
 						}
 					}
 				}
@@ -278,9 +278,9 @@ public class CarLevel : MonoBehaviour
 	}
 	/// <summary>
 	/// Ends one tyre's pumping after 5 s, then 1 s later either returns the pump for the other tyre
-	/// or, after the second tyre (hummerCOUNT reaches 2), plays the win sequence.
+	/// or, after the second tyre (pumpCount reaches 2), plays the win sequence.
 	/// </summary>
-	IEnumerator postHummerAnimation(int i)
+	IEnumerator postPumpAnimation(int i)
 	{
 		yield return new WaitForSeconds(5);
 		GameObject.Find("gas").GetComponent<AudioSource>().Stop();
@@ -290,8 +290,8 @@ public class CarLevel : MonoBehaviour
 		GameObject.Find("tire"+i).GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tire"+i).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("carsc_img_tyre"));
 		GameObject.Find("Sparkles").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(1);
-		hummerCOUNT ++ ;
-		if(hummerCOUNT < 2)
+		pumpCount ++ ;
+		if(pumpCount < 2)
 		{
 			// touchDown is cleared before the pump gets a fresh Drag, so a touch that was still
 			// held does not count as a new press.
