@@ -296,7 +296,8 @@ public class CarLevel : MonoBehaviour
 			// touchDown is cleared before the pump gets a fresh Drag, so a touch that was still
 			// held does not count as a new press.
 			GameManager.Instance.touchDown = false;
-			// Drag and the BoxCollider were destroyed at the tyre; only Drag is added back here.
+			// Drag and the BoxCollider were destroyed at the tyre; adding Drag back brings the
+			// BoxCollider that it requires.
 			GameObject.Find("dummyPump").AddComponent<Drag>();
 			GameObject.Find("dummyPump").tag = "1";
 		}

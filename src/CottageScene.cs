@@ -402,9 +402,9 @@ public class CottageScene : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs after each crack is hit. About 7 s later it shows the repaired crack, then either gives
-	/// the hammer back for the remaining crack or, after the second crack, puts the tools away and
-	/// highlights the shovel.
+	/// Runs after each crack is hit. 5 s later it shows the repaired crack, and 2 s after that it
+	/// either gives the hammer back for the remaining crack or, after the second crack, puts the
+	/// tools away and highlights the shovel.
 	/// </summary>
 	IEnumerator postHummerAnimation(int i){
 		yield return new WaitForSeconds(5f);
